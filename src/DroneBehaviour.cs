@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Turns the drone head every frame using the player's position.
+/// </summary>
+public class DroneBehaviour : MonoBehaviour {
+
+    public Transform Player;
+    public Transform DroneHead;
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        var position = DroneHead.transform.position - Player.position.normalized;
+        var angle = Mathf.Atan2(position.y, position.x);
+        DroneHead.transform.localRotation = new Quaternion(0.0f, 0.0f, 1.0f, angle);
+    }
+}
