@@ -15,7 +15,7 @@ public class CameraLock : MonoBehaviour
         m_Camera_Transform = m_Camera.GetComponent<Transform>();
         // The offset is taken once at start, so the camera keeps its initial placement relative to
         // this object.
-        m_Delta = m_Transform.position - m_Camera_Transform.position;
+        m_Delta = m_Camera_Transform.position - m_Transform.position;
     }
 
     void Update ()

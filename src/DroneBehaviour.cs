@@ -11,7 +11,7 @@ public class DroneBehaviour : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-        var position = DroneHead.transform.position - Player.position.normalized;
+        var position = (DroneHead.transform.position - Player.position).normalized;
         var angle = Mathf.Atan2(position.y, position.x);
         DroneHead.transform.localRotation = new Quaternion(0.0f, 0.0f, 1.0f, angle);
     }

@@ -1,0 +1,11 @@
+// Unity engine stand-in
+namespace UnityEngine;
+
+public class Animator : Behaviour
+{
+    readonly Dictionary<string, bool> bools = [];
+
+    public void SetBool(string name, bool value) => bools[name] = value;
+
+    public bool GetBool(string name) => bools.GetValueOrDefault(name);
+}

@@ -1,0 +1,6 @@
+// Unity engine stand-in
+namespace UnityEngine;
+
+public class Behaviour : Component
+{
+}

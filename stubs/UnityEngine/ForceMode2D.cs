@@ -1,0 +1,7 @@
+// Unity engine stand-in
+namespace UnityEngine;
+
+public enum ForceMode2D
+{
+    Impulse
+}

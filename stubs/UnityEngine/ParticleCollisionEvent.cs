@@ -1,0 +1,7 @@
+// Unity engine stand-in
+namespace UnityEngine;
+
+public struct ParticleCollisionEvent
+{
+    public Vector3 intersection;
+}
