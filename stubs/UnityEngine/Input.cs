@@ -4,7 +4,7 @@ namespace UnityEngine;
 /// <summary>A button set here is down or up for one frame.</summary>
 public static class Input
 {
-    static readonly HashSet<string> down = new(), up = [];
+    static readonly HashSet<string> down = [], up = [];
     public static Vector3 mousePosition;
 
     public static bool GetButtonDown(string buttonName) => down.Contains(buttonName);
