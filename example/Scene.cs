@@ -58,6 +58,8 @@ public class Scene
 
     public static GameObject[] Granades() => Engine.Objects.Where(o => o.name == "Granade").ToArray();
 
+    public static float Angle(Transform t) => 2 * MathF.Atan2(t.localRotation.z, t.localRotation.w);
+
     public static bool Moving(GameObject wall) => wall.GetComponent<Animator>().GetBool("move");
 
     /// <summary>False when the line can't be read.</summary>
@@ -110,7 +112,7 @@ public class Scene
     static string P(Vector2 v) => P(v.x, v.y);
 
     public string State() => $"t={Time.time:0.#} player={P(Player.transform.position)} camera={P(Camera.transform.position)}"
-        + $" arrow={ArrowPivot.activeSelf}{P(ArrowPivot.transform.localRotation.w)} head={P(Head.transform.localRotation.w)}"
+        + $" arrow={ArrowPivot.activeSelf}{P(Angle(ArrowPivot.transform))} head={P(Angle(Head.transform))}"
         + $" moving={Moving(Wall)},{Moving(MovingWall)} large={Particles(SonarSpawner.m_LargePulse).Length}"
         + $" small={Particles(SonarSpawner.m_SmallPulse).Length} outlines=[{string.Join(" ", Particles(SonarSpawner.m_Outline).Select(P))}]"
         + $" sounds={Player.GetComponent<AudioSource>().plays} granades=[{string.Join(" ", Granades().Select(o => P(o.transform.position)

@@ -13,6 +13,6 @@ public class DroneBehaviour : MonoBehaviour {
     {
         var position = (DroneHead.transform.position - Player.position).normalized;
         var angle = Mathf.Atan2(position.y, position.x);
-        DroneHead.transform.localRotation = new Quaternion(0.0f, 0.0f, 1.0f, angle);
+        DroneHead.transform.localRotation = new Quaternion(0.0f, 0.0f, Mathf.Sin(angle / 2), Mathf.Cos(angle / 2));
     }
 }

@@ -51,8 +51,8 @@ public class OnJump : MonoBehaviour
             var screenPoint = Input.mousePosition;
             var playerScreen = MainCamera.WorldToScreenPoint(transform.position);
             var deltaPoint = new Vector2(playerScreen.x - screenPoint.x, playerScreen.y - screenPoint.y);
-            var angle = Mathf.Atan2(deltaPoint.x, deltaPoint.y);
-            m_ArrowPivot.transform.localRotation = new Quaternion(0.0f, 0.0f, 1.0f, angle);
+            var angle = Mathf.Atan2(deltaPoint.y, deltaPoint.x);
+            m_ArrowPivot.transform.localRotation = new Quaternion(0.0f, 0.0f, Mathf.Sin(angle / 2), Mathf.Cos(angle / 2));
 
 
             // on release, lob a granade towards the mouse

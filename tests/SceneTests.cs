@@ -32,6 +32,7 @@ public class SceneTests
     {
         Run("mouse 500 450", "press Fire2", "frames 1");
         Assert.True(scene.ArrowPivot.activeSelf);
+        Assert.Equal(-MathF.PI / 2, Scene.Angle(scene.ArrowPivot.transform), 4);
         Run("release Fire2", "frames 1");
         var granade = Assert.Single(Scene.Granades());
         Assert.Equal((false, new Vector3(2, 2, 0), new Vector2(0, 3)), (scene.ArrowPivot.activeSelf, granade.transform.position, granade.GetComponent<Rigidbody2D>().velocity));
@@ -90,6 +91,6 @@ public class SceneTests
     public void DroneHeadFollowsTheDirectionFromThePlayer()
     {
         Run("move 20 5", "frames 1");
-        Assert.Equal(MathF.Atan2(-5, -10), scene.Head.transform.localRotation.w, 4);
+        Assert.Equal(MathF.Atan2(-5, -10), Scene.Angle(scene.Head.transform), 4);
     }
 }

@@ -1,7 +1,7 @@
 // Unity engine stand-in
 namespace UnityEngine;
 
-public class Animator : Behaviour
+public class Animator : Component
 {
     readonly Dictionary<string, bool> bools = [];
 

@@ -1,7 +1,7 @@
 // Unity engine stand-in
 namespace UnityEngine;
 
-public class AudioSource : Behaviour
+public class AudioSource : Component
 {
     public float volume = 1;
     public int plays;

@@ -1,7 +1,7 @@
 // Unity engine stand-in
 namespace UnityEngine;
 
-public class Camera : Behaviour
+public class Camera : Component
 {
     public const float ScreenWidth = 800, ScreenHeight = 600, PixelsPerUnit = 50;
 

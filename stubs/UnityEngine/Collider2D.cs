@@ -1,6 +1,6 @@
 // Unity engine stand-in
 namespace UnityEngine;
 
-public class Collider2D : Behaviour
+public class Collider2D : Component
 {
 }

@@ -3,7 +3,6 @@ namespace UnityEngine;
 
 public static class Engine
 {
-    public const float FrameTime = 0.1f;
     public static readonly List<GameObject> Objects = [];
 
     static List<MonoBehaviour> Scripts() => Objects.Where(o => o.activeSelf).SelectMany(o => o.Scripts).ToList();
@@ -11,7 +10,7 @@ public static class Engine
     public static void Frame()
     {
         Time.frameCount++;
-        Time.time += FrameTime;
+        Time.time += 0.1f;
         while (Scripts().FirstOrDefault(s => !s.started) is MonoBehaviour fresh)
         {
             fresh.started = true;

@@ -3,7 +3,7 @@ using System.Reflection;
 
 namespace UnityEngine;
 
-public class MonoBehaviour : Behaviour
+public class MonoBehaviour : Component
 {
     internal bool started;
 

@@ -1,6 +1,0 @@
-// Unity engine stand-in
-namespace UnityEngine;
-
-public class Behaviour : Component
-{
-}
