@@ -11,8 +11,8 @@ public class DroneBehaviour : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-        var position = (DroneHead.transform.position - Player.position).normalized;
-        var angle = Mathf.Atan2(position.y, position.x);
+        var direction = (DroneHead.transform.position - Player.position).normalized;
+        var angle = Mathf.Atan2(direction.y, direction.x);
         DroneHead.transform.localRotation = new Quaternion(0.0f, 0.0f, Mathf.Sin(angle / 2), Mathf.Cos(angle / 2));
     }
 }
